@@ -32,7 +32,6 @@ public class gameController : MonoBehaviour
 		bestText.text = "Best : " + bestScore;
 		lastRoundScore += killCanCount;
 		Instantiate( canGroups[canGroupId] );
-		++canGroupId;
 		InvokeRepeating( "Updates", 0, 0.8f );
 	}
 
