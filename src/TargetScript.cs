@@ -45,7 +45,7 @@ public class targetScript : MonoBehaviour
 
 	public virtual void OnBecameInvisible()
 	{
-		if ( Camera.main.transform.position.z > -1 )
+		if ( Camera.main != null && Camera.main.transform.position.z > -1 )
 		{
 			gameController.killCanCount++;
 		}
