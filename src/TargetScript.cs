@@ -26,12 +26,7 @@ public class targetScript : MonoBehaviour
 			// Once hit, the target hides, flattens its box collider and starts falling and
 			// spinning.
 			GetComponent<Renderer>().enabled = false;
-			BoxCollider col = null;
-			if ( GetComponent<Collider>() != null )
-			{
-				col = (BoxCollider)GetComponent<Collider>();
-			}
-			col.size = new Vector3( 0.5f, 0.03f, 0.5f );
+			GetComponent<BoxCollider>().size = new Vector3( 0.5f, 0.03f, 0.5f );
 			transScript.enabled = true;
 		}
 	}
